@@ -41,9 +41,9 @@ namespace merger
 
             string oddelovac_jmen = comboBox_Setting_CSVoddelovac.Text;
 
-            this.Text = "Merge process started at: " + this.startTime.ToString("hh:mm:ss") + " - percent done: __% - remaining time: __:__:__";
-
             this.startTime = System.DateTime.Now;
+
+            this.Text = "Merge process started at: " + this.startTime.ToString("HH:mm:ss") + " - percent done: __% - remaining time: __:__:__";
             stopnoutAkci = false;
 
             if (!System.IO.File.Exists(textBox_CSVexport.Text)) { MessageBox.Show("FM Scout's export file not found ..."); return; }
@@ -287,8 +287,7 @@ namespace merger
             double predpokladany_cas = sekundy_na_1 * zbyvaOd_100PC;
             doba = TimeSpan.FromSeconds(predpokladany_cas);
             
-            // "hh" is the 12-hour clock.
-            this.Text = "Merge process started at: " + this.startTime.ToString("hh:mm:ss") + " - percent done: " + vysledek.ToString("0") + "%" + " - remaining time: " + doba;
+            this.Text = "Merge process started at: " + this.startTime.ToString("HH:mm:ss") + " - percent done: " + vysledek.ToString("0") + "%" + " - remaining time: " + doba;
         }
 
         /// <summary>
