@@ -151,7 +151,7 @@ namespace merger
                 string[] hledani;
                 // The split is on quote-delimiter-quote, so a delimiter inside a quoted value does
                 // not split it. Index 42 is "Unique ID" in the checked header.
-                hledani = fm[fm_radky].ToString().Split(new string[] { "\"" + oddelovac_jmen + "\"" }, StringSplitOptions.RemoveEmptyEntries); // Name ([0]) & Nationality ([1])
+                hledani = fm[fm_radky].ToString().Split(new string[] { "\"" + oddelovac_jmen + "\"" }, StringSplitOptions.None); // Name ([0]) & Nationality ([1])
 
                 // Each export row scans the text file from the top until it finds a match, so the
                 // work grows with rows times lines.
@@ -161,7 +161,7 @@ namespace merger
                     if (txt[tt].ToString().StartsWith(hledani[42] + ";"))
                     {
                         string[] hledaniTxt;
-                        hledaniTxt = txt[tt].ToString().Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                        hledaniTxt = txt[tt].ToString().Split(new string[] { ";" }, StringSplitOptions.None);
                         // In the text file's fields, [2] is height and [3] is weight. They are
                         // appended in the same quoted form as the other columns, to line up with
                         // the Height and Weight header written below.

@@ -169,7 +169,9 @@ namespace merger.Tests
             string[] stare = { "Holland", "N.Ireland", "FYR Macedonia", "U.A.E.", "Trinidad & Tobago", "Ivory Coast", "DR Congo", "Bosnia & Herz.", "U.S.A." };
             string[] nove = { "Netherlands", "Northern Ireland", "Macedonia", "Uae", "Trinidad and Tobago", "Cote d'Ivoire", "Dr Congo", "Bosnia and Herzegovina", "Usa" };
             string[][] hraci = stare.Select((n, i) => Hrac((i + 1).ToString(), n)).Concat(new[] { Hrac("123", "Czech Republic"), Hrac("12", "Slovakia") }).ToArray();
-            Soubory(",", hraci, new[] { "123;Jan Novak;185;80" }.Concat(stare.Select((n, i) => (i + 1) + ";Name;" + (171 + i) + ";" + (71 + i))).ToArray());
+            // An empty club and empty names in the text file must not shift the fields.
+            hraci[9][2] = "";
+            Soubory(",", hraci, new[] { "123;Jan Novak;185;80" }.Concat(stare.Select((n, i) => (i + 1) + ";;" + (171 + i) + ";" + (71 + i))).ToArray());
 
             List<string[]> zpravy = Spoj();
 
